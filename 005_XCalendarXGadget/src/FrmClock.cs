@@ -1,0 +1,212 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using XCalendar.Common;
+using XCalendar.Common.Configuration;
+using XCalendar.XGadget.Properties;
+
+namespace XCalendar.XGadget
+{
+    internal partial class FrmClock : FrmGadget
+    {
+        private int hoffset;
+        private int woffset;
+        private Image img1;
+        private Image img2;
+        private Image img3;
+        private Image img4;
+        private Image img5;
+        private Image img6;
+        private ClockStyle style;
+        public FrmClock()
+        {
+            this.InitializeComponent();
+            this.ReadConfig();
+            // SetStyle must precede Draw, which needs the images and the form size.
+            this.SetStyle();
+            this.Draw();
+        }
+        #region 配置和外观
+        private void ReadConfig()
+        {
+            this.Left = Config.Gadget.Clock.LX;
+            this.Top = Config.Gadget.Clock.LY;
+            // A zero in either coordinate counts as no saved position, so a clock left exactly at
+            // x=0 or y=0 is moved here on the next start.
+            if (this.Left == 0 || this.Top == 0)
+            {
+                var rect = SystemInformation.VirtualScreen;
+                // ReadConfig runs before SetStyle, so this uses the designer size, not the skin's
+                // size.
+                this.Left = rect.Width - this.Width - 50;
+                this.Top = 40;
+            }
+            this.alpha = Config.Gadget.Clock.Alpha;
+            try
+            {
+                this.style = Config.Gadget.Clock.Style;
+            }
+            catch
+            {
+                // An unreadable saved style falls back to Novelty, which is written back so the
+                // next start reads a valid value.
+                this.style = ClockStyle.Novelty;
+                Config.Gadget.Clock.Style = this.style;
+            }
+        }
+        public int Alpha
+        {
+            get { return this.alpha; }
+            set
+            {
+                this.alpha = value;
+                this.Draw();
+            }
+        }
+        public ClockStyle Style
+        {
+            get { return this.style; }
+            set
+            {
+                this.style = value;
+                // This only loads images and resizes. The new skin shows at the next Draw, within
+                // a second.
+                this.SetStyle();
+            }
+        }
+
+        public void SetStyle()
+        {
+            this.hoffset = this.woffset = 0;
+            switch (this.style)
+            {
+                case ClockStyle.System:
+                    this.img1 = new Bitmap(Resources.system);
+                    this.img2 = new Bitmap(Resources.system_h);
+                    this.img3 = new Bitmap(Resources.system_m);
+                    this.img4 = new Bitmap(Resources.system_s);
+                    this.img5 = new Bitmap(Resources.system_dot);
+                    this.img6 = new Bitmap(Resources.system_highlights);
+                    break;
+                case ClockStyle.Trad:
+                    this.img1 = new Bitmap(Resources.trad);
+                    this.img2 = new Bitmap(Resources.trad_h);
+                    this.img3 = new Bitmap(Resources.trad_m);
+                    this.img4 = new Bitmap(Resources.trad_s);
+                    this.img5 = new Bitmap(Resources.trad_dot);
+                    this.img6 = new Bitmap(Resources.trad_highlights);
+                    break;
+                case ClockStyle.Modern:
+                    this.img1 = new Bitmap(Resources.modern);
+                    this.img2 = new Bitmap(Resources.modern_h);
+                    this.img3 = new Bitmap(Resources.modern_m);
+                    this.img4 = new Bitmap(Resources.modern_s);
+                    this.img5 = new Bitmap(Resources.modern_dot);
+                    this.img6 = new Bitmap(Resources.modern_highlights);
+                    break;
+                case ClockStyle.Flower:
+                    this.img1 = new Bitmap(Resources.flower);
+                    this.img2 = new Bitmap(Resources.flower_h);
+                    this.img3 = new Bitmap(Resources.flower_m);
+                    this.img4 = new Bitmap(Resources.flower_s);
+                    this.img5 = new Bitmap(Resources.flower_dot);
+                    this.img6 = new Bitmap(Resources.flower_highlights);
+                    break;
+                case ClockStyle.Novelty:
+                    // Novelty's pivot sits 2 px left of and 20 px below the form center.
+                    this.woffset = -2;
+                    this.hoffset = 20;
+                    this.img1 = new Bitmap(Resources.novelty_b);
+                    this.img2 = new Bitmap(Resources.novelty_h);
+                    this.img3 = new Bitmap(Resources.novelty_m);
+                    this.img4 = new Bitmap(Resources.novelty_s);
+                    this.img5 = new Bitmap(Resources.novelty_dot);
+                    this.img6 = null;
+                    break;
+            }
+            this.Size = new Size(this.img1.Width, this.img1.Height);
+        }
+
+        public void Draw()
+        {
+            var hour = DateTime.Now.Hour;
+            var minute = DateTime.Now.Minute;
+            var second = DateTime.Now.Second;
+            this.BackgroundImage = new Bitmap(this.Width, this.Height);
+            var m = Graphics.FromImage(this.BackgroundImage);
+            m.DrawImage(this.img1, 0, 0, this.img1.Width, this.img1.Height);
+            m.TranslateTransform(this.Width / 2f + this.woffset, this.Height / 2f + this.hoffset);
+            // Hour hand turns 30° per hour plus the minute fraction, so 3:30 gives 90 + 15 = 105°.
+            // Hours run 0–23, and 15:30 gives 465°, which is the same angle.
+            m.RotateTransform(30f * hour + 30f * (float)(minute / 60f));
+            m.DrawImage(this.img2, -this.img2.Width / 2, -this.img2.Height / 2, this.img2.Width, this.img2.Height);
+            // Each hand's rotation is undone before the next, so every hand starts from 12
+            // o'clock.
+            m.RotateTransform(-30f * hour - 30f * (float)(minute / 60f));
+            // Minute hand turns 6° per minute. Seconds do not move it.
+            m.RotateTransform(360f * (float)(minute / 60f));
+            m.DrawImage(this.img3, -this.img3.Width / 2, -this.img3.Height / 2, this.img3.Width, this.img3.Height);
+            m.RotateTransform(-360f * (float)(minute / 60f));
+            // Second hand turns 6° per second, one step per timer tick.
+            m.RotateTransform((float)second * 360f / 60f);
+            m.DrawImage(this.img4, -this.img4.Width / 2, -this.img4.Height / 2, this.img4.Width, this.img4.Height);
+            m.RotateTransform(-(float)second * 360f / 60f);
+            // The center dot is drawn unrotated, above all three hands.
+            m.DrawImage(this.img5, -this.img5.Width / 2, -this.img5.Height / 2, this.img5.Width, this.img5.Height);
+            // Only the Novelty skin has nonzero offsets, and it has no highlight layer, so the
+            // origin is back at the top-left whenever img6 is drawn.
+            m.TranslateTransform(-(float)this.Width / 2f, -(float)this.Height / 2f);
+            if (this.img6 != null)
+            {
+                m.DrawImage(this.img6, 0, 0, this.img1.Width, this.img1.Height);
+            }
+            SetBits();
+            System.GC.Collect();
+        }
+        #endregion
+
+        #region 菜单代码
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            this.Draw();
+        }
+
+        private void mnuStyle_Click(object sender, EventArgs e)
+        {
+            // Each item's Text must match a ClockStyle name exactly, or Enum.Parse throws.
+            this.Style = (ClockStyle)Enum.Parse(typeof(ClockStyle), ((ToolStripMenuItem)sender).Text);
+            Config.Gadget.Clock.Style = this.style;
+        }
+
+        private void mnuAlpha_Click(object sender, EventArgs e)
+        {
+            // Tag holds an opacity from 0 to 255. For example, "127" is 50% of 255, rounded down.
+            this.Alpha = byte.Parse(((ToolStripMenuItem)sender).Tag.ToString());
+            Config.Gadget.Clock.Alpha = this.alpha;
+        }
+        private void mnuClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+        #endregion
+
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                var cp = base.CreateParams;
+                // Adds the layered-window extended style (WS_EX_LAYERED).
+                cp.ExStyle |= 0x00080000;
+                return cp;
+            }
+        }
+
+        private void FrmClock_MouseUp(object sender, MouseEventArgs e)
+        {
+            // This saves on every mouse-up, including right-clicks that open the menu.
+            Config.Gadget.Clock.LX = this.Left;
+            Config.Gadget.Clock.LY = this.Top;
+        }
+    }
+}

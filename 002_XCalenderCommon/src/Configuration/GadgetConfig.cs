@@ -210,4 +210,35 @@ namespace XCalender.Common.Configuration
             set { style = value; }
         }
     }
+    /// <summary>
+    /// Weather Configuration
+    /// </summary>
+    [Serializable]
+    public class WeatherConfig : BaseGadgetConfig
+    {
+        /// <summary>
+        /// City Name
+        /// </summary>
+        private string city;
+        /// <summary>
+        /// City Code
+        /// </summary>
+        private string cityCode;
+        /// <summary>
+        /// City Name
+        /// </summary>
+        public string City
+        {
+            get { return city; }
+            set { city = value; }
+        }
+        /// <summary>
+        /// City Code
+        /// </summary>
+        public string CityCode
+        {
+            get { return cityCode; }
+            set { cityCode = value; }
+        }
+    }
 }

@@ -9,13 +9,12 @@ namespace XCalendar
     using System.Globalization;
     using System.IO;
     using System.Windows.Forms;
-    using XCalendar.Common;
-    using XCalendar.Common.Entities;
-    using XCalendar.Common.ToolKit;
-    using XCalendar.Component.Controls;
-    using XCalendar.Component.Forms;
-    using XCalendar.DataAccess;
-    using Function = XCalendar.Common.Defines.Function;
+    using XCalender.Common;
+    using XCalender.Common.ToolKit;
+    using XCalender.Component.Controls;
+    using XCalender.Component.Forms;
+    using XCalender.DataAccess;
+    using Function = XCalender.Common.Defines.Function;
 
     /// <summary>
     /// 主窗体，日历首页

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using XCalendar.Common;
-using XCalendar.Common.Configuration;
+using XCalender.Common;
+using XCalender.Common.Configuration;
 using XCalendar.XGadget.Properties;
-using XCalendar.Common.ToolKit;
+using XCalender.Common.ToolKit;
 
 namespace XCalendar.XGadget
 {

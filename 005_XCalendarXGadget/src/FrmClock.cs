@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using XCalendar.Common;
-using XCalendar.Common.Configuration;
+using XCalender.Common;
+using XCalender.Common.Configuration;
 using XCalendar.XGadget.Properties;
 
 namespace XCalendar.XGadget

@@ -10,8 +10,8 @@ using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using XCalendar.Common;
-using XCalendar.Common.ToolKit;
+using XCalender.Common;
+using XCalender.Common.ToolKit;
 using XCalendar.XGadget.Properties;
 
 namespace XCalendar.XGadget

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing.Text;
-using XCalendar.Common;
+using XCalender.Common;
 
 namespace XCalendar.XGadget
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using XCalendar.Common;
+using XCalender.Common;
 
 namespace XCalendar.XGadget
 {

@@ -153,7 +153,7 @@ namespace XCalendar.XGadget
             {
                 // City lookup order is: saved city, then the detected local city, then 北京 with a
                 // fixed code.
-                if (city == null || String.IsNullOrEmpty(city.CityCode) || String.IsNullOrEmpty(city.Name))
+                if (city == null || String.IsNullOrEmpty(city.Code) || String.IsNullOrEmpty(city.Name))
                 {
                     string cityName = Spider.GetLocalCity();
                     // A null name means local detection gave no result.

@@ -7,8 +7,8 @@ namespace XCalendar.XGadget
 {
     internal class Spider
     {
-        public static string IpUrl = "http://www.123cha.com/";
-        public static string WeatherUrl = "http://www.weather.gov.cn/publish/forecast/";
+        public static string IpUrl = Environment.GetEnvironmentVariable("XCALENDAR_IP_URL") ?? "http://www.123cha.com/";
+        public static string WeatherUrl = Environment.GetEnvironmentVariable("XCALENDAR_WEATHER_URL") ?? "http://www.weather.gov.cn/publish/forecast/";
         /// <summary>
         /// 获取页面源代码
         /// </summary>

@@ -59,6 +59,7 @@ namespace XCalendar.Tests
             config.Gadget.Weather.City = "上海";
             config.Gadget.Weather.CityCode = "58367";
             config.Gadget.Clock.Style = ClockStyle.Modern;
+            config.Gadget.Weather.Alpha = 204;
             config.Save();
 
             using (Stream stream = File.OpenRead(Defines.ConfigFile))
@@ -67,7 +68,7 @@ namespace XCalendar.Tests
                 Assert.Equal("上海", read.Gadget.Weather.City);
                 Assert.Equal("58367", read.Gadget.Weather.CityCode);
                 Assert.Equal(ClockStyle.Modern, read.Gadget.Clock.Style);
-                Assert.Equal(255, read.Gadget.Weather.Alpha);
+                Assert.Equal(204, read.Gadget.Weather.Alpha);
             }
         }
 

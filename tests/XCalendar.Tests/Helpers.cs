@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using XCalendar.XGadget;
+
+// the forms share one configuration, one database and one weather site: no two tests at once
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace XCalendar.Tests
+{
+    /// <summary>
+    /// The weather stand-in, started once in this process; Spider points at it.
+    /// </summary>
+    static class WeatherSiteFixture
+    {
+        private static string root;
+
+        public static string Root
+        {
+            get
+            {
+                if (root == null)
+                {
+                    TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                    probe.Start();
+                    int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                    probe.Stop();
+                    new WeatherSite.Site(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "forecast.txt")).Start();
+                    root = "http://127.0.0.1:" + port + "/";
+                }
+                return root;
+            }
+        }
+
+        /// <summary>
+        /// Points Spider at the running stand-in.
+        /// </summary>
+        public static void Use()
+        {
+            Spider.IpUrl = Root;
+            Spider.WeatherUrl = Root + "publish/forecast/";
+        }
+    }
+
+    static class Ui
+    {
+        /// <summary>
+        /// Pumps the message queue until the condition holds (10 s at most).
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Application.DoEvents();
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            FieldInfo field = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)field.GetValue(target);
+        }
+
+        public static void Click(object form, string item)
+        {
+            Get<ToolStripItem>(form, item).PerformClick();
+        }
+    }
+}

@@ -17,6 +17,14 @@ namespace XCalender.Component.Controls
         /// </summary>
         private System.ComponentModel.IContainer components;
 
+        /// <summary>
+        /// 创建万年历控件
+        /// </summary>
+        public XMonthCalender()
+        {
+            InitializeComponent();
+        }
+
         #region 子类方法
 
         /// <summary>

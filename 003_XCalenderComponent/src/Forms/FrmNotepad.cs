@@ -44,6 +44,7 @@ namespace XCalender.Component.Forms
             {
                 this.schedule = new ScheduleDao().Select(id);
             }
+            this.createdate = this.schedule.CreateDate.ToString("yyyy-MM-dd");
             // Pages are pagesize (35) characters long. Content of exactly 35 characters fits on
             // one page, so ry starts at 32 with no next page.
             if (this.schedule.Content.Length > this.pagesize)

@@ -379,6 +379,9 @@ namespace XCalendar
             // toolbar clicks are not wired until the form's message loop processes them.
             BeginInvoke(new Function(this.InitMenu));
             BeginInvoke(new Function(this.InitToolStrip));
+            // The grid opens on the current month, not on the month the designer saved.
+            this.monthCalender.ActiveMonth.Year = DateTime.Today.Year;
+            this.monthCalender.ActiveMonth.Month = DateTime.Today.Month;
             BeginInvoke(new Function(this.monthCalender.LoadDays));
 
             if (Config.Instance().Main.ShowWeather)
@@ -428,7 +431,7 @@ namespace XCalendar
                 }
                 else if (sender == mnuEmerald)
                 {
-                    skinEngine.Skin = FormStyle.Fresh;
+                    skinEngine.Skin = FormStyle.Emerald;
                 }
                 else if (sender == mnuCalmness)
                 {

@@ -74,5 +74,28 @@ namespace XCalendar.Tests
         {
             Get<ToolStripItem>(form, item).PerformClick();
         }
+
+        /// <summary>
+        /// Acts on the modal dialog of type T as soon as it shows (inside its own message loop).
+        /// </summary>
+        public static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        act((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
     }
 }

@@ -78,6 +78,7 @@ namespace XCalender.Component.Controls
             if (control is ToolStrip)
             {
                 ToolStrip toolStrip = (ToolStrip)control;
+                toolStrip.RenderMode = ToolStripRenderMode.System;
                 toolStrip.BackColor = colors["BarBackColor"];
                 toolStrip.ForeColor = colors["BarForeColor"];
                 foreach (ToolStripItem item in toolStrip.Items)

@@ -136,8 +136,9 @@ namespace XCalendar.Tests
             Config.Gadget.Weather.CityCode = null;
             using (FrmWeather weather = new FrmWeather())
             {
-                Ui.WaitFor(() => weather.City != null);
+                Ui.WaitFor(() => Ui.Get<ToolTip>(weather, "toolTip").GetToolTip(weather).Length > 0);
                 Assert.Equal("深圳", weather.City.Name);
+                Assert.StartsWith("穿衣指数舒适（", Ui.Get<ToolTip>(weather, "toolTip").GetToolTip(weather));
 
                 FrmWeather.ChangeCityDelegate changeCity = (FrmWeather.ChangeCityDelegate)Delegate.CreateDelegate(
                     typeof(FrmWeather.ChangeCityDelegate), weather, "ChangeCity");

@@ -23,7 +23,7 @@ namespace System.Management
             get
             {
                 object value;
-                if (!properties.TryGetValue(propertyName, out value)) throw new ManagementException("Not found");
+                if (!properties.TryGetValue(propertyName, out value)) throw new ArgumentException("Not found", "propertyName");
                 return value;
             }
         }
@@ -64,7 +64,7 @@ namespace System.Management
             List<ManagementObject> result = new List<ManagementObject>();
             string[] words = queryString.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             int from = Array.FindIndex(words, w => w.Equals("FROM", StringComparison.OrdinalIgnoreCase));
-            if (from < 0 || from + 1 >= words.Length) throw new ManagementException("Invalid query");
+            if (from < 0 || from + 1 >= words.Length) throw new ArgumentException("Invalid query");
             if (words[from + 1].Equals("Win32_Processor", StringComparison.OrdinalIgnoreCase))
             {
                 Dictionary<string, object> processor = new Dictionary<string, object>();
@@ -72,13 +72,6 @@ namespace System.Management
                 result.Add(new ManagementObject(processor));
             }
             return new ManagementObjectCollection(result);
-        }
-    }
-
-    public class ManagementException : SystemException
-    {
-        public ManagementException(string message) : base(message)
-        {
         }
     }
 }

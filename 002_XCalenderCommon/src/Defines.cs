@@ -81,9 +81,9 @@ namespace XCalender.Common
             // database is never overwritten on later runs.
             if (!File.Exists(DataBase))
             {//释放数据库
-                // The path is relative, so it resolves against the current directory; the manifest
-                // resource name must match exactly or the returned stream is null.
-                Assembly daAssembly = Assembly.LoadFrom("XCalender.DataAccess.dll");
+                // XCalender.DataAccess.dll sits beside this assembly, whatever the current directory;
+                // the manifest resource name must match exactly or the returned stream is null.
+                Assembly daAssembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(Defines).Assembly.Location), "XCalender.DataAccess.dll"));
                 Stream dbStream = daAssembly.GetManifestResourceStream("XCalender.DataAccess.Db.XCalender.db");
                 BinaryReader binReader = new BinaryReader(dbStream);
                 // The whole database is read into memory in one call; the int cast assumes the

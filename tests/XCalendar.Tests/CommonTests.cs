@@ -38,6 +38,11 @@ namespace XCalendar.Tests
             Assert.Equal(new DateTime(2023, 3, 22), Lunar.GetDateFromLunarDate(2023, 2, 1, true));
             Assert.Equal(new DateTime(2023, 2, 20), Lunar.GetDateFromLunarDate(2023, 2, 1, false));
             Assert.Throws<Exception>(() => Lunar.GetDateFromLunarDate(1900, 1, 1, false));
+            // the day limit is the asked month's own: 闰二月 has 29 days, 四月 has 30
+            Assert.Throws<Exception>(() => Lunar.GetDateFromLunarDate(2023, 2, 30, true));
+            Lunar fourth = new Lunar(Lunar.GetDateFromLunarDate(2023, 4, 30, false));
+            Assert.Equal(4, fourth.LunarMonth);
+            Assert.Equal(30, fourth.LunarDay);
         }
 
         [Fact]
@@ -70,6 +75,35 @@ namespace XCalendar.Tests
                 Assert.Equal(ClockStyle.Modern, read.Gadget.Clock.Style);
                 Assert.Equal(204, read.Gadget.Weather.Alpha);
             }
+        }
+
+        [Fact]
+        public void FirstRunReleasesTheDatabaseWhateverTheWorkingDirectory()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "xcalendar-first-run-" + Guid.NewGuid().ToString("N"));
+            string oldHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string oldDirectory = Environment.CurrentDirectory;
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+            AppDomain firstRun = AppDomain.CreateDomain("first run", null, setup);
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+                Environment.CurrentDirectory = Path.GetTempPath();
+                firstRun.DoCallBack(ReadDataBaseName);
+                Assert.True(new FileInfo(Path.Combine(home, "XCalender", "XCalender.db")).Length > 0);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDirectory;
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldHome);
+                AppDomain.Unload(firstRun);
+            }
+        }
+
+        private static void ReadDataBaseName()
+        {
+            Assert.NotNull(Defines.DataBase);
         }
 
         [Fact]

@@ -510,13 +510,12 @@ namespace XCalender.Common.ToolKit
         /// <returns>农历对应的阳历日期</returns>
         public static DateTime GetDateFromLunarDate(int year, int month, int day, bool IsLeapMonth)
         {
-            // Years outside 1902–2100 and months outside 1–12 are rejected with a plain Exception.
+            // Years outside 1902–2100, months outside 1–12 and days past the month's end are
+            // rejected with a plain Exception.
             if (year < 1902 || year > 2100)
                 throw new Exception("只支持1902～2100期间的农历年");
             if (month < 1 || month > 12)
                 throw new Exception("表示月份的数字必须在1～12之间");
-            if (day < 1 || day > calendar.GetDaysInMonth(year, month))
-                throw new Exception("农历日期输入有误");
 
             int totalDays = 0;
             int startMonth = 0; //阴历开始处的月份数 
@@ -530,6 +529,9 @@ namespace XCalender.Common.ToolKit
                 startMonth = month - 1;
             else
                 startMonth = month;
+            // The day limit is that of calendar month startMonth + 1, the leap copy counted.
+            if (day < 1 || day > calendar.GetDaysInMonth(year, startMonth + 1))
+                throw new Exception("农历日期输入有误");
             // The loop has no body; it adds the days of each preceding calendar month while
             // counting down.
             for (; startMonth > 0; totalDays += calendar.GetDaysInMonth(year, startMonth--));

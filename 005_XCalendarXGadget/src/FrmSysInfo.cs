@@ -23,7 +23,7 @@ namespace XCalendar.XGadget
     internal class FrmSysInfo : FrmGadget
     {
         /// <summary>
-        /// Declared as double so that uint byte counts divided by these give fractional results
+        /// Declared as double so that ulong byte counts divided by these give fractional results
         /// instead of integer division.
         /// </summary>
         private const double MB = 1024 * 1024;
@@ -33,9 +33,9 @@ namespace XCalendar.XGadget
         private const int WS_EX_LAYERED = 0x80000;
 
         private Win32.MEMORY_INFO MemInfo;
-        private uint totMem;
-        private uint curMem;
-        private uint leavMem;
+        private ulong totMem;
+        private ulong curMem;
+        private ulong leavMem;
         private uint percMem;
      
         
@@ -231,6 +231,12 @@ namespace XCalendar.XGadget
 
         private void Draw()
         {
+            // A skin or alpha picked during the background initialisation shows at the first tick
+            // after it; until then the per-core arrays and counters do not exist.
+            if (!IsInfoInited)
+            {
+                return;
+            }
             InitDrawInfo();
             SetStyle();
 
@@ -374,11 +380,12 @@ namespace XCalendar.XGadget
         private void getCurInfo()
         {
             MemInfo = new Win32.MEMORY_INFO();
-            Win32.GlobalMemoryStatus(ref MemInfo);
+            MemInfo.dwLength = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Win32.MEMORY_INFO));
+            Win32.GlobalMemoryStatusEx(ref MemInfo);
 
-            totMem = MemInfo.dwTotalPhys;
-            curMem = MemInfo.dwTotalPhys - MemInfo.dwAvailPhys;
-            leavMem = MemInfo.dwAvailPhys;
+            totMem = MemInfo.ullTotalPhys;
+            curMem = MemInfo.ullTotalPhys - MemInfo.ullAvailPhys;
+            leavMem = MemInfo.ullAvailPhys;
             percMem = MemInfo.dwMemoryLoad;
 
             for (int i = 0; i < cpuNum; ++i)
@@ -425,8 +432,8 @@ namespace XCalendar.XGadget
             CoreBrush = new SolidBrush[cpuNum];
             CoreFont = new Font[cpuNum];
             CoreRect = new Rectangle[cpuNum];
-            // Set only after every per-core array is allocated. timer_Tick checks this flag before
-            // calling Draw, so setting it earlier would let Draw index null arrays.
+            // Set only after every per-core array is allocated. Draw checks this flag, so setting
+            // it earlier would let Draw index null arrays.
             IsInfoInited = true;
         }
 

@@ -204,8 +204,12 @@ namespace XCalendar.XGadget
             {
                 ///设置提示
                 SetToolTipsDelegate setToolTipsDelegate = new SetToolTipsDelegate(SetToolTips);
-                // On any failure the tooltip text is cleared and the tooltip turned off.
-                this.BeginInvoke(setToolTipsDelegate, new object[] {null, false});
+                // On any failure the tooltip text is cleared and the tooltip turned off. A form
+                // closed while the query ran takes no more calls.
+                if (!this.IsDisposed)
+                {
+                    this.BeginInvoke(setToolTipsDelegate, new object[] {null, false});
+                }
 
                 ///离线解决方案
                 DrawInfo("查询失败!\n请检查网络连接...");
@@ -216,7 +220,10 @@ namespace XCalendar.XGadget
                 SetBitsDelegate setBitsDelegate = new SetBitsDelegate(SetBits);
                 // Runs whether drawing succeeded or failed, so the "querying" message is always
                 // replaced. BeginInvoke is needed because DrawWeather runs on a worker thread.
-                this.BeginInvoke(setBitsDelegate);
+                if (!this.IsDisposed)
+                {
+                    this.BeginInvoke(setBitsDelegate);
+                }
             }
 
             GC.Collect();

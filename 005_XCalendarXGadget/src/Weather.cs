@@ -19,8 +19,8 @@ namespace XCalendar.XGadget
 
         /// <summary>
         /// Parses one day block. It returns null when the date, the day condition, the day
-        /// temperature, the night condition or the night temperature is missing; a missing wind
-        /// becomes an empty string instead.
+        /// temperature, the night section, the night condition or the night temperature is
+        /// missing; a missing wind becomes an empty string instead.
         /// </summary>
         public static Weather Parse(string input)
         {
@@ -76,7 +76,12 @@ namespace XCalendar.XGadget
                 days.WindDay = days.WindDay.Trim();
             }
 
-            string weatherdayNights = RegexUtility.RegexLoop(input, "class=\"ui_bottom\"")[0];
+            string[] weatherNights = RegexUtility.RegexLoop(input, "class=\"ui_bottom\"");
+            if (weatherNights.Length == 0)
+            {
+                return null;
+            }
+            string weatherdayNights = weatherNights[0];
             days.InfoNight = RegexUtility.ParseTagValue(weatherdayNights, "li", "class=\"weather_desc\"");
             if (days.InfoNight == null)
             {

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows DLLs (user32, gdi32, kernel32) that XCalender.Common.ToolKit.Win32
  * declares; Mono maps those names to this library through XCalender.Common.dll.config.
- * GlobalMemoryStatus and GetSystemInfo answer from the running machine (/proc/meminfo, sysconf);
+ * GlobalMemoryStatusEx and GetSystemInfo answer from the running machine (/proc/meminfo, sysconf);
  * the window and device-context functions are plain stand-ins that report success, since Mono
  * paints each form's BackgroundImage itself.
  */
@@ -11,8 +11,9 @@
 #include <unistd.h>
 
 typedef struct {
-    uint32_t dwLength, dwMemoryLoad, dwTotalPhys, dwAvailPhys,
-             dwTotalPageFile, dwAvailPageFile, dwTotalVirtual, dwAvailVirtual;
+    uint32_t dwLength, dwMemoryLoad;
+    uint64_t ullTotalPhys, ullAvailPhys, ullTotalPageFile, ullAvailPageFile,
+             ullTotalVirtual, ullAvailVirtual, ullAvailExtendedVirtual;
 } MEMORY_INFO;
 
 typedef struct {
@@ -34,9 +35,6 @@ int DeleteObject(intptr_t obj) { return 1; }
 int UpdateLayeredWindow(intptr_t hwnd, intptr_t hdcDst, void *pptDst, void *psize, intptr_t hdcSrc,
                         void *pptSrc, int32_t crKey, void *pblend, int32_t dwFlags) { return 1; }
 
-/* Windows' GlobalMemoryStatus reports values past 4 GB as the 32-bit maximum */
-static uint32_t clamp32(unsigned long long v) { return v > 0xFFFFFFFFULL ? 0xFFFFFFFFU : (uint32_t)v; }
-
 static unsigned long long meminfo(const char *text, const char *key)
 {
     const char *p = strstr(text, key);
@@ -45,7 +43,7 @@ static unsigned long long meminfo(const char *text, const char *key)
     return kb * 1024ULL;
 }
 
-void GlobalMemoryStatus(MEMORY_INFO *info)
+int GlobalMemoryStatusEx(MEMORY_INFO *info)
 {
     char text[8192] = "";
     FILE *f = fopen("/proc/meminfo", "r");
@@ -55,14 +53,15 @@ void GlobalMemoryStatus(MEMORY_INFO *info)
     unsigned long long used = 0;
     f = fopen("/proc/self/status", "r");
     if (f) { text[fread(text, 1, sizeof(text) - 1, f)] = 0; fclose(f); used = meminfo(text, "VmSize:"); }
-    info->dwLength = sizeof(MEMORY_INFO);
     info->dwMemoryLoad = total ? (uint32_t)((total - avail) * 100 / total) : 0;
-    info->dwTotalPhys = clamp32(total);
-    info->dwAvailPhys = clamp32(avail);
-    info->dwTotalPageFile = clamp32(total + swap);
-    info->dwAvailPageFile = clamp32(avail + swapFree);
-    info->dwTotalVirtual = 0xFFFFFFFFU;
-    info->dwAvailVirtual = clamp32(used < 0xFFFFFFFFULL ? 0xFFFFFFFFULL - used : 0);
+    info->ullTotalPhys = total;
+    info->ullAvailPhys = avail;
+    info->ullTotalPageFile = total + swap;
+    info->ullAvailPageFile = avail + swapFree;
+    info->ullTotalVirtual = (uint64_t)1 << 47;
+    info->ullAvailVirtual = used < info->ullTotalVirtual ? info->ullTotalVirtual - used : 0;
+    info->ullAvailExtendedVirtual = 0;
+    return 1;
 }
 
 void GetSystemInfo(CPU_INFO *info)

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using XCalender.Common;
@@ -81,7 +84,9 @@ namespace XCalendar.Tests
 
                 Ui.Click(sysInfo, "mnuStyleBlue");
                 Assert.Equal(SysInfoStyle.Blue, Config.Gadget.SysInfo.Style);
-                Assert.True(Ui.Get<uint>(sysInfo, "totMem") > 0);
+                // the machine's own total, past 4 GB too
+                string memTotal = File.ReadAllLines("/proc/meminfo").First(line => line.StartsWith("MemTotal:"));
+                Assert.Equal(ulong.Parse(memTotal.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) * 1024, Convert.ToUInt64(Ui.Get<object>(sysInfo, "totMem")));
                 uint load = Ui.Get<uint>(sysInfo, "percMem");
                 Assert.True(load > 0 && load <= 100);
                 Assert.Equal(load + "%", Ui.Get<string>(sysInfo, "strPercMem"));
@@ -97,6 +102,12 @@ namespace XCalendar.Tests
 
                 Ui.Click(sysInfo, "mnuAlpha50");
                 Assert.Equal(122, Config.Gadget.SysInfo.Alpha);
+
+                // a skin picked while the counters are still being set up waits for them
+                typeof(FrmSysInfo).GetField("IsInfoInited", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sysInfo, false);
+                typeof(FrmSysInfo).GetField("counters", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sysInfo, null);
+                Ui.Click(sysInfo, "mnuStyleMo");
+                Assert.Equal(SysInfoStyle.Mo, Config.Gadget.SysInfo.Style);
             }
         }
 
@@ -126,6 +137,10 @@ namespace XCalendar.Tests
 
             Exception failure = Assert.ThrowsAny<Exception>(() => Spider.GetWeather("58238", "南京", 3));
             Assert.Contains("打开页面失败", failure.Message);
+
+            // a day block without its night half does not parse
+            Assert.Null(Weather.Parse("<div class=\"weather_div\">\n<div class=\"name\">12月13日<br>星期日</div>\n" +
+                "<ul class=\"ui_top\">\n<li class=\"weather_desc\">晴</li>\n<li class=\"temp font_high\">高温24℃</li>\n</ul>\n</div>"));
         }
     
         [Fact]
@@ -180,6 +195,11 @@ namespace XCalendar.Tests
                 Ui.Click(weather, "mnuAlpha60");
                 Assert.Equal(153, Config.Gadget.Weather.Alpha);
             }
+
+            // a query that ends after the gadget is closed leaves the closed form alone
+            FrmWeather closed = new FrmWeather();
+            closed.Close();
+            closed.DrawWeather();
             Config.Gadget.Weather.City = null;
             Config.Gadget.Weather.CityCode = null;
         }

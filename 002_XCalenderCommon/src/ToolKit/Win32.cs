@@ -53,19 +53,20 @@ namespace XCalender.Common.ToolKit
         }
 
         /// <summary>
-        /// 内存信息
+        /// 内存信息（64位，dwLength须为结构大小）
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]
         public struct MEMORY_INFO
         {
             public uint dwLength;
             public uint dwMemoryLoad;
-            public uint dwTotalPhys;
-            public uint dwAvailPhys;
-            public uint dwTotalPageFile;
-            public uint dwAvailPageFile;
-            public uint dwTotalVirtual;
-            public uint dwAvailVirtual;
+            public ulong ullTotalPhys;
+            public ulong ullAvailPhys;
+            public ulong ullTotalPageFile;
+            public ulong ullAvailPageFile;
+            public ulong ullTotalVirtual;
+            public ulong ullAvailVirtual;
+            public ulong ullAvailExtendedVirtual;
         }
 
         /// <summary>
@@ -108,7 +109,8 @@ namespace XCalender.Common.ToolKit
         public static extern int DeleteObject(IntPtr hObject);
 
         [DllImport("kernel32.dll")]
-        public static extern void GlobalMemoryStatus(ref MEMORY_INFO meminfo);
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool GlobalMemoryStatusEx(ref MEMORY_INFO meminfo);
 
         [DllImport("kernel32.dll")]
         public static extern void GetSystemInfo(ref CPU_INFO cpuinfo);

@@ -34,8 +34,7 @@ namespace XCalendar.XGadget
 
         /// <summary>
         /// Each resource line is split on commas into code, full name and short name; a line with
-        /// fewer than three fields throws. Lines are split on '\n' only, so any '\r' stays on the
-        /// last field.
+        /// fewer than three fields throws. A '\r' before the '\n' is dropped with the line end.
         /// </summary>
         public static Province[] ReadProvince()
         {
@@ -45,7 +44,7 @@ namespace XCalendar.XGadget
             for (int i = 0; i < arraylineprovince.Length; i++)
             {
                 provinces[i] = new Province();
-                string[] lineargs = arraylineprovince[i].Split(',');
+                string[] lineargs = arraylineprovince[i].TrimEnd('\r').Split(',');
                 provinces[i].ProviceCode = lineargs[0];
                 provinces[i].FullName = lineargs[1];
                 provinces[i].Name = lineargs[2];

@@ -129,7 +129,12 @@ namespace XCalendar.XGadget
             // The form takes the skin bitmap's size before InitDrawInfo runs, because every text
             // rectangle is worked out from Width and Height.
             Size = new System.Drawing.Size(sourceBmp.Width , sourceBmp.Height );
+            Image oldImage = BackgroundImage;
             BackgroundImage = new Bitmap(Width, Height);//创建新图像
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
             Graphics gra = Graphics.FromImage(BackgroundImage);
 
             gra.DrawImage(sourceBmp, 0, 0, sourceBmp.Width, sourceBmp.Height);
@@ -148,12 +153,13 @@ namespace XCalendar.XGadget
             // ClearType grid fitting.
             gra.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
             gra.DrawString(strDay, dayFont, dayBrush, dayRect, format);
-
+            gra.Dispose();
+            sourceBmp.Dispose();
 
             //显示
             SetBits();
-            // Each draw allocates a new background bitmap, fonts and brushes; the forced
-            // collection reclaims the previous ones.
+            // Each draw allocates new fonts and brushes; the forced collection reclaims the
+            // previous ones.
             GC.Collect();
         }
 

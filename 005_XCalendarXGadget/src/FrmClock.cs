@@ -133,7 +133,12 @@ namespace XCalendar.XGadget
             var hour = DateTime.Now.Hour;
             var minute = DateTime.Now.Minute;
             var second = DateTime.Now.Second;
+            var old = this.BackgroundImage;
             this.BackgroundImage = new Bitmap(this.Width, this.Height);
+            if (old != null)
+            {
+                old.Dispose();
+            }
             var m = Graphics.FromImage(this.BackgroundImage);
             m.DrawImage(this.img1, 0, 0, this.img1.Width, this.img1.Height);
             m.TranslateTransform(this.Width / 2f + this.woffset, this.Height / 2f + this.hoffset);
@@ -161,6 +166,7 @@ namespace XCalendar.XGadget
             {
                 m.DrawImage(this.img6, 0, 0, this.img1.Width, this.img1.Height);
             }
+            m.Dispose();
             SetBits();
             System.GC.Collect();
         }

@@ -241,7 +241,9 @@ namespace XCalendar.XGadget
             SetStyle();
 
             this.Size = new Size(imgBackGround.Width,imgBackGround.Height);
+            Image oldImage = this.BackgroundImage;
             this.BackgroundImage = new Bitmap(this.Width, this.Height);
+            oldImage.Dispose();
             //获取当前窗口的画面区域
             Graphics g = Graphics.FromImage(this.BackgroundImage);
 
@@ -299,24 +301,33 @@ namespace XCalendar.XGadget
             }
 
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+            g.Dispose();
 
             // SetBits is queued to the UI thread with BeginInvoke, so it runs after the current
             // message finishes. This needs the window handle to exist, which is why the
             // constructor's DrawInfo calls SetBits directly.
             SetBitsDelegate setbits = new SetBitsDelegate(SetBits);
             this.BeginInvoke(setbits);
-            // A new bitmap is allocated on every refresh, and this forced collection reclaims the
-            // earlier ones.
+            // The skin and bar images are loaded anew on every refresh, and this forced collection
+            // reclaims the earlier ones.
             GC.Collect();
         }
 
         /// <summary>
-        /// Fonts, brushes and rectangles are recreated on every refresh. Their pixel offsets match
-        /// the skin layout, and core text rows are 13 px apart starting at y=34.
+        /// Fonts, brushes and rectangles are recreated on every refresh, the previous ones
+        /// released. Their pixel offsets match the skin layout, and core text rows are 13 px apart
+        /// starting at y=34.
         /// </summary>
         private void InitDrawInfo()
         {
             UpdateCurrentMemInfo();
+
+            if (cpuInfoFont != null)
+            {
+                cpuInfoBrush.Dispose();
+                cpuInfoFont.Dispose();
+                percMemFont.Dispose();
+            }
 
             cpuInfoBrush = new SolidBrush(Color.White);
             cpuInfoFont = new Font("微软雅黑", 7.5f);
@@ -492,6 +503,14 @@ namespace XCalendar.XGadget
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && IsInfoInited)
+            {
+                foreach (PerformanceCounter counter in counters)
+                {
+                    counter.Dispose();
+                }
+                MySearcher.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -261,7 +261,7 @@ namespace XCalendar.XGadget
             {
                 graphics.DrawImage(ImageNight, 15, 70, ImageNight.Width, ImageNight.Height);
             }
-            graphics.ScaleTransform(1.0f, 1.0f);
+            graphics.ResetTransform();
 
             //天气信息
             StringFormat format = new StringFormat();

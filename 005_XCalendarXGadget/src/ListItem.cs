@@ -34,7 +34,7 @@ namespace XCalendar.XGadget
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (this.GetType().Equals(obj.GetType()))
+            if (obj != null && this.GetType().Equals(obj.GetType()))
             {
                 ListItem item = (ListItem)obj;
                 return m_sValue.Equals(item.Value);

@@ -41,6 +41,10 @@ namespace XCalendar.XGadget
                 // not attached.
                 throw new Exception("打开页面失败\r\n" + ex.Message);
             }
+            finally
+            {
+                wc.Dispose();
+            }
         }
         /// <summary>
         /// 获得城市
@@ -55,8 +59,8 @@ namespace XCalendar.XGadget
                 // Adding 6 skips the six characters of "您的ip:[".
                 resourceipcity = resourceipcity.Substring(resourceipcity.IndexOf("您的ip:[") + 6);
                 // Adding 5 skips the five characters of "</a>]"; the second argument of Substring
-                // is a length, not an end index.
-                resourceipcity = resourceipcity.Substring(resourceipcity.IndexOf("</a>]") + 5, resourceipcity.IndexOf("++"));
+                // is a length, so the text up to "++" is its index less the start.
+                resourceipcity = resourceipcity.Substring(resourceipcity.IndexOf("</a>]") + 5, resourceipcity.IndexOf("++") - resourceipcity.IndexOf("</a>]") - 5);
                 resourceipcity = resourceipcity.Replace("&nbsp;", " ");
                 // Splits on brackets, the full-width colon, the province, city and district
                 // characters and spaces, then drops empty pieces; the third piece is taken as the

@@ -48,9 +48,9 @@ namespace System.Management
     }
 
     /// <summary>
-    /// Runs a WQL query against the running machine.
+    /// Runs a WQL query against the running machine; a component, so it can be disposed.
     /// </summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : System.ComponentModel.Component
     {
         private readonly string queryString;
 

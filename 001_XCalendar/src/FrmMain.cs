@@ -311,7 +311,7 @@ namespace XCalendar
             this.monthCalender.Header.TextColor = Color.White;
             this.monthCalender.ImageList = this.imgMonthCalender;
             this.monthCalender.Location = new Point(135, 64);
-            this.monthCalender.MaxDate = new DateTime(2020, 2, 21, 19, 26, 22, 502);
+            this.monthCalender.MaxDate = new DateTime(2100, 12, 31);
             this.monthCalender.MinDate = new DateTime(2000, 2, 21, 19, 26, 22, 502);
             this.monthCalender.Month.BackgroundImage = null;
             this.monthCalender.Month.DateFont = new Font("微软雅黑", 15F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
@@ -391,11 +391,11 @@ namespace XCalendar
 
             if (Config.Instance().Gadget.Start)
             {
-                // A relative path resolves against the current working directory, not necessarily
-                // the executable's folder.
-                if (File.Exists("XGadget.exe"))
+                // XGadget.exe is looked for beside this executable, whatever the working directory.
+                string gadgetPath = Path.Combine(Application.StartupPath, "XGadget.exe");
+                if (File.Exists(gadgetPath))
                 {
-                    Process.Start("XGadget.exe");
+                    Process.Start(gadgetPath);
                 }
                 else
                 {
@@ -422,7 +422,10 @@ namespace XCalendar
             {
                 if (sender == mnuAbout)
                 {
-                    new FrmAbout().ShowDialog();
+                    using (FrmAbout frmAbout = new FrmAbout())
+                    {
+                        frmAbout.ShowDialog();
+                    }
                 }
                 else if (sender == mnuExit)
                 {
@@ -461,7 +464,10 @@ namespace XCalendar
                 }
                 else if (sender == mnuOption)
                 {
-                    new FrmOption().ShowDialog();
+                    using (FrmOption frmOption = new FrmOption())
+                    {
+                        frmOption.ShowDialog();
+                    }
                 }
                 else if (sender == mnuBackupDataBase)
                 {
@@ -476,10 +482,12 @@ namespace XCalendar
                             // chosen path.
                             File.Copy(Defines.DataBase, sfd.FileName, true);
                         }
-                        catch
-                        { 
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("数据库备份失败：" + ex.Message, "小小桌面日历-提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
+                    sfd.Dispose();
                 }
             };
 
@@ -571,7 +579,10 @@ namespace XCalendar
         private void toolStrip_AnniversaryClick(object sender, EventArgs e)
         {
             // ShowDialog blocks until the manager closes, so the reload below sees any edits.
-            new FrmAnniversaryMgr().ShowDialog();
+            using (FrmAnniversaryMgr frmAnniversaryMgr = new FrmAnniversaryMgr())
+            {
+                frmAnniversaryMgr.ShowDialog();
+            }
 
             BeginInvoke(new Function(monthCalender.LoadDays));
         }
@@ -583,7 +594,10 @@ namespace XCalendar
         /// <param name="e">事件</param>
         private void toolStrip_ScheduleClick(object sender, EventArgs e)
         {
-            new FrmScheduleMgr().ShowDialog();
+            using (FrmScheduleMgr frmScheduleMgr = new FrmScheduleMgr())
+            {
+                frmScheduleMgr.ShowDialog();
+            }
 
             BeginInvoke(new Function(monthCalender.LoadDays));
 

@@ -80,17 +80,25 @@ namespace XCalendar.Tests
         /// </summary>
         public static void OnDialog<T>(Action<T> act) where T : Form
         {
+            OnDialog(typeof(T).Name, form => act((T)form));
+        }
+
+        /// <summary>
+        /// The same for a form known by its type's name (Mono's file dialog and message box forms are not public).
+        /// </summary>
+        public static void OnDialog(string typeName, Action<Form> act)
+        {
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is T && form.Visible)
+                    if (form.GetType().Name == typeName && form.Visible)
                     {
                         timer.Stop();
                         timer.Dispose();
-                        act((T)form);
+                        act(form);
                         return;
                     }
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using XCalender.Common;
@@ -172,6 +173,43 @@ namespace XCalendar.Tests
                 });
                 ClickTool(main, "btnAnniversary");
                 Ui.WaitFor(() => grid.Dates.Single(d => d.Date == day).ImageListIndex == -1);
+            }
+        }
+
+        /// <summary>
+        /// Answers the next save dialog with the path.
+        /// </summary>
+        private static void SaveAs(string path)
+        {
+            Ui.OnDialog("DialogForm", form =>
+            {
+                FileDialog dialog = Ui.Get<FileDialog>(form, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void BackupCopiesTheDatabaseOrSaysWhyNot()
+        {
+            string backup = Path.Combine(Path.GetTempPath(), "小小桌面日历-备份.db");
+            File.Delete(backup);
+            using (FrmMain main = Open())
+            {
+                SaveAs(backup);
+                Ui.Click(main, "mnuBackupDataBase");
+                Assert.Equal(File.ReadAllBytes(Defines.DataBase), File.ReadAllBytes(backup));
+
+                // a folder that takes no files: the user is told the backup failed
+                string told = null;
+                Ui.OnDialog("MessageBoxForm", box =>
+                {
+                    told = box.Text;
+                    box.Close();
+                });
+                SaveAs("/proc/小小桌面日历-备份.db");
+                Ui.Click(main, "mnuBackupDataBase");
+                Assert.Equal("小小桌面日历-提示信息", told);
             }
         }
 

@@ -151,7 +151,7 @@ namespace XCalender.Component.Controls
             this.Header.Font = new Font("Microsoft Sans Serif", 8.25F,
                 FontStyle.Bold);
             this.Header.TextColor = Color.White;
-            this.MaxDate = new DateTime(2020, 2, 21, 19, 26, 22, 502);
+            this.MaxDate = new DateTime(2100, 12, 31);
             this.MinDate = new DateTime(2000, 2, 21, 19, 26, 22, 502);
             this.Month.BackgroundImage = null;
             this.Month.DateFont = new Font("微软雅黑", 15F, FontStyle.Regular,

@@ -79,6 +79,7 @@ namespace XCalendar.XGadget
                     }
                     Win32.ReleaseDC(IntPtr.Zero, screenDC);
                     Win32.DeleteDC(memDC);
+                    image.Dispose();
                 }
                 // Where the system paints BackgroundImage itself (Mono), the finished image is shown by a repaint
                 this.Invalidate();

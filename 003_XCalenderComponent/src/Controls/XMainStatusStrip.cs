@@ -40,7 +40,11 @@ namespace XCalender.Component.Controls
                 string text = weather == null
                     ? "天气信息查询失败"
                     : city.Name + "：" + weather.InfoDay + "转" + weather.InfoNight + " " + weather.TempDay.Substring(2) + "~" + weather.TempNight.Substring(2) + " " + weather.WindDay;
-                this.BeginInvoke(new MethodInvoker(delegate { lblWeather.Text = text; }));
+                // a window closed while the query ran takes no more calls
+                if (!this.IsDisposed)
+                {
+                    this.BeginInvoke(new MethodInvoker(delegate { lblWeather.Text = text; }));
+                }
             });
             thread.IsBackground = true;
             thread.Start();

@@ -87,7 +87,7 @@ namespace XCalender.Component.Forms
                 if (this.page == 1)
                 {
                     this.ly = 0x20;
-                    this.Cursor = Cursors.Hand;
+                    this.Cursor = Cursors.Default;
                 }
                 // Any backward move leaves a next page, so the right arrow returns to normal.
                 this.ry = 0;
@@ -127,7 +127,7 @@ namespace XCalender.Component.Forms
                 if ((this.page * this.pagesize) >= this.schedule.Content.Length)
                 {
                     this.ry = 0x20;
-                    this.Cursor = Cursors.Hand;
+                    this.Cursor = Cursors.Default;
                 }
                 // Any forward move leaves a previous page, so the left arrow returns to normal.
                 this.ly = 0;
@@ -162,7 +162,12 @@ namespace XCalender.Component.Forms
         /// </summary>
         public void Draw()
         {
+            Image oldImage = this.BackgroundImage;
             this.BackgroundImage = new Bitmap(base.Width, base.Height);
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
             Graphics graphics = Graphics.FromImage(this.BackgroundImage);
             Bitmap backgound = Resources.backgound;
             graphics.DrawImage(backgound, 0, 0, backgound.Width, backgound.Height);
@@ -181,6 +186,8 @@ namespace XCalender.Component.Forms
             graphics.DrawImage(right, new Rectangle(0x69, 90, 0x10, 0x10), new Rectangle(0, this.ry, 0x10, 0x10), GraphicsUnit.Pixel);
             Bitmap close = Resources.close;
             graphics.DrawImage(close, new Rectangle(0x69, 5, 0x10, 0x10), new Rectangle(0, this.cy, 0x10, 0x10), GraphicsUnit.Pixel);
+            graphics.Dispose();
+            format.Dispose();
             this.SetBits(this.alpha);
         }
 
@@ -321,6 +328,7 @@ namespace XCalender.Component.Forms
                     }
                     Win32.ReleaseDC(IntPtr.Zero, dC);
                     Win32.DeleteDC(hdc);
+                    image.Dispose();
                 }
             }
         }

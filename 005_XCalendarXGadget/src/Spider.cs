@@ -60,7 +60,8 @@ namespace XCalendar.XGadget
                 resourceipcity = resourceipcity.Substring(resourceipcity.IndexOf("您的ip:[") + 6);
                 // Adding 5 skips the five characters of "</a>]"; the second argument of Substring
                 // is a length, so the text up to "++" is its index less the start.
-                resourceipcity = resourceipcity.Substring(resourceipcity.IndexOf("</a>]") + 5, resourceipcity.IndexOf("++") - resourceipcity.IndexOf("</a>]") - 5);
+                int start = resourceipcity.IndexOf("</a>]") + 5;
+                resourceipcity = resourceipcity.Substring(start, resourceipcity.IndexOf("++") - start);
                 resourceipcity = resourceipcity.Replace("&nbsp;", " ");
                 // Splits on brackets, the full-width colon, the province, city and district
                 // characters and spaces, then drops empty pieces; the third piece is taken as the

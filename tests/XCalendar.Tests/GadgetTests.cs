@@ -86,7 +86,7 @@ namespace XCalendar.Tests
                 Assert.Equal(SysInfoStyle.Blue, Config.Gadget.SysInfo.Style);
                 // the machine's own total, past 4 GB too
                 string memTotal = File.ReadAllLines("/proc/meminfo").First(line => line.StartsWith("MemTotal:"));
-                Assert.Equal(ulong.Parse(memTotal.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) * 1024, Convert.ToUInt64(Ui.Get<object>(sysInfo, "totMem")));
+                Assert.Equal(ulong.Parse(memTotal.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) * 1024, Ui.Get<ulong>(sysInfo, "totMem"));
                 uint load = Ui.Get<uint>(sysInfo, "percMem");
                 Assert.True(load > 0 && load <= 100);
                 Assert.Equal(load + "%", Ui.Get<string>(sysInfo, "strPercMem"));

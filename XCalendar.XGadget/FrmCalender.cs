@@ -342,7 +342,7 @@ namespace XCalendar.XGadget
             Draw();
         }
 
-        private void mnuYestoday_Click(object sender, EventArgs e)
+        private void mnuYesterday_Click(object sender, EventArgs e)
         {
             curDate = curDate.AddDays(-1);
             Draw();
@@ -400,11 +400,11 @@ namespace XCalendar.XGadget
         private System.Windows.Forms.ToolStripMenuItem mnuStyle;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem mnuToday;
-        private System.Windows.Forms.ToolStripMenuItem mnuYestoday;
+        private System.Windows.Forms.ToolStripMenuItem mnuYesterday;
         private System.Windows.Forms.ToolStripMenuItem mnuTomorrow;
         private System.Windows.Forms.ToolStripMenuItem mnuPrevMonth;
         private System.Windows.Forms.ToolStripMenuItem mnuNextMonth;
-        private System.Windows.Forms.ToolStripMenuItem mnuStyleBlaskBg;
+        private System.Windows.Forms.ToolStripMenuItem mnuStyleBlackBg;
         private System.Windows.Forms.ToolStripMenuItem mnuStyleBrooch;
         private System.Windows.Forms.ToolStripMenuItem mnuStyleCardSon;
         private System.Windows.Forms.ToolStripMenuItem mnuStyleOldPaper;
@@ -431,7 +431,7 @@ namespace XCalendar.XGadget
             this.timer = new System.Windows.Forms.Timer(this.components);
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuStyle = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuStyleBlaskBg = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuStyleBlackBg = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStyleBrooch = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStyleCardSon = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStyleOldPaper = new System.Windows.Forms.ToolStripMenuItem();
@@ -442,7 +442,7 @@ namespace XCalendar.XGadget
             this.mnuAlpha100 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuToday = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuYestoday = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuYesterday = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTomorrow = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrevMonth = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuNextMonth = new System.Windows.Forms.ToolStripMenuItem();
@@ -464,7 +464,7 @@ namespace XCalendar.XGadget
             this.mnuAlpha,
             this.toolStripMenuItem1,
             this.mnuToday,
-            this.mnuYestoday,
+            this.mnuYesterday,
             this.mnuTomorrow,
             this.mnuPrevMonth,
             this.mnuNextMonth,
@@ -476,7 +476,7 @@ namespace XCalendar.XGadget
             // mnuStyle
             // 
             this.mnuStyle.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuStyleBlaskBg,
+            this.mnuStyleBlackBg,
             this.mnuStyleBrooch,
             this.mnuStyleCardSon,
             this.mnuStyleOldPaper});
@@ -484,12 +484,12 @@ namespace XCalendar.XGadget
             this.mnuStyle.Size = new System.Drawing.Size(152, 22);
             this.mnuStyle.Text = "皮肤";
             // 
-            // mnuStyleBlaskBg
+            // mnuStyleBlackBg
             // 
-            this.mnuStyleBlaskBg.Name = "mnuStyleBlaskBg";
-            this.mnuStyleBlaskBg.Size = new System.Drawing.Size(131, 22);
-            this.mnuStyleBlaskBg.Text = "BlackBg";
-            this.mnuStyleBlaskBg.Click += new System.EventHandler(this.mnuStyle_Click);
+            this.mnuStyleBlackBg.Name = "mnuStyleBlackBg";
+            this.mnuStyleBlackBg.Size = new System.Drawing.Size(131, 22);
+            this.mnuStyleBlackBg.Text = "BlackBg";
+            this.mnuStyleBlackBg.Click += new System.EventHandler(this.mnuStyle_Click);
             // 
             // mnuStyleBrooch
             // 
@@ -567,12 +567,12 @@ namespace XCalendar.XGadget
             this.mnuToday.Text = "今天";
             this.mnuToday.Click += new System.EventHandler(this.mnuToday_Click);
             // 
-            // mnuYestoday
+            // mnuYesterday
             // 
-            this.mnuYestoday.Name = "mnuYestoday";
-            this.mnuYestoday.Size = new System.Drawing.Size(152, 22);
-            this.mnuYestoday.Text = "昨天";
-            this.mnuYestoday.Click += new System.EventHandler(this.mnuYestoday_Click);
+            this.mnuYesterday.Name = "mnuYesterday";
+            this.mnuYesterday.Size = new System.Drawing.Size(152, 22);
+            this.mnuYesterday.Text = "昨天";
+            this.mnuYesterday.Click += new System.EventHandler(this.mnuYesterday_Click);
             // 
             // mnuTomorrow
             // 

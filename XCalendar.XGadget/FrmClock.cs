@@ -12,12 +12,12 @@ namespace XCalendar.XGadget
     {
         private int hoffset;
         private int woffset;
-        private Image img1;
-        private Image img2;
-        private Image img3;
-        private Image img4;
-        private Image img5;
-        private Image img6;
+        private Image imgDial;
+        private Image imgHour;
+        private Image imgMinute;
+        private Image imgSecond;
+        private Image imgDot;
+        private Image imgHighlights;
         private ClockStyle style;
         public FrmClock()
         {
@@ -82,50 +82,50 @@ namespace XCalendar.XGadget
             switch (this.style)
             {
                 case ClockStyle.System:
-                    this.img1 = new Bitmap(Resources.system);
-                    this.img2 = new Bitmap(Resources.system_h);
-                    this.img3 = new Bitmap(Resources.system_m);
-                    this.img4 = new Bitmap(Resources.system_s);
-                    this.img5 = new Bitmap(Resources.system_dot);
-                    this.img6 = new Bitmap(Resources.system_highlights);
+                    this.imgDial = new Bitmap(Resources.system);
+                    this.imgHour = new Bitmap(Resources.system_h);
+                    this.imgMinute = new Bitmap(Resources.system_m);
+                    this.imgSecond = new Bitmap(Resources.system_s);
+                    this.imgDot = new Bitmap(Resources.system_dot);
+                    this.imgHighlights = new Bitmap(Resources.system_highlights);
                     break;
                 case ClockStyle.Trad:
-                    this.img1 = new Bitmap(Resources.trad);
-                    this.img2 = new Bitmap(Resources.trad_h);
-                    this.img3 = new Bitmap(Resources.trad_m);
-                    this.img4 = new Bitmap(Resources.trad_s);
-                    this.img5 = new Bitmap(Resources.trad_dot);
-                    this.img6 = new Bitmap(Resources.trad_highlights);
+                    this.imgDial = new Bitmap(Resources.trad);
+                    this.imgHour = new Bitmap(Resources.trad_h);
+                    this.imgMinute = new Bitmap(Resources.trad_m);
+                    this.imgSecond = new Bitmap(Resources.trad_s);
+                    this.imgDot = new Bitmap(Resources.trad_dot);
+                    this.imgHighlights = new Bitmap(Resources.trad_highlights);
                     break;
                 case ClockStyle.Modern:
-                    this.img1 = new Bitmap(Resources.modern);
-                    this.img2 = new Bitmap(Resources.modern_h);
-                    this.img3 = new Bitmap(Resources.modern_m);
-                    this.img4 = new Bitmap(Resources.modern_s);
-                    this.img5 = new Bitmap(Resources.modern_dot);
-                    this.img6 = new Bitmap(Resources.modern_highlights);
+                    this.imgDial = new Bitmap(Resources.modern);
+                    this.imgHour = new Bitmap(Resources.modern_h);
+                    this.imgMinute = new Bitmap(Resources.modern_m);
+                    this.imgSecond = new Bitmap(Resources.modern_s);
+                    this.imgDot = new Bitmap(Resources.modern_dot);
+                    this.imgHighlights = new Bitmap(Resources.modern_highlights);
                     break;
                 case ClockStyle.Flower:
-                    this.img1 = new Bitmap(Resources.flower);
-                    this.img2 = new Bitmap(Resources.flower_h);
-                    this.img3 = new Bitmap(Resources.flower_m);
-                    this.img4 = new Bitmap(Resources.flower_s);
-                    this.img5 = new Bitmap(Resources.flower_dot);
-                    this.img6 = new Bitmap(Resources.flower_highlights);
+                    this.imgDial = new Bitmap(Resources.flower);
+                    this.imgHour = new Bitmap(Resources.flower_h);
+                    this.imgMinute = new Bitmap(Resources.flower_m);
+                    this.imgSecond = new Bitmap(Resources.flower_s);
+                    this.imgDot = new Bitmap(Resources.flower_dot);
+                    this.imgHighlights = new Bitmap(Resources.flower_highlights);
                     break;
                 case ClockStyle.Novelty:
                     // Novelty's pivot sits 2 px left of and 20 px below the form center.
                     this.woffset = -2;
                     this.hoffset = 20;
-                    this.img1 = new Bitmap(Resources.novelty_b);
-                    this.img2 = new Bitmap(Resources.novelty_h);
-                    this.img3 = new Bitmap(Resources.novelty_m);
-                    this.img4 = new Bitmap(Resources.novelty_s);
-                    this.img5 = new Bitmap(Resources.novelty_dot);
-                    this.img6 = null;
+                    this.imgDial = new Bitmap(Resources.novelty_b);
+                    this.imgHour = new Bitmap(Resources.novelty_h);
+                    this.imgMinute = new Bitmap(Resources.novelty_m);
+                    this.imgSecond = new Bitmap(Resources.novelty_s);
+                    this.imgDot = new Bitmap(Resources.novelty_dot);
+                    this.imgHighlights = null;
                     break;
             }
-            this.Size = new Size(this.img1.Width, this.img1.Height);
+            this.Size = new Size(this.imgDial.Width, this.imgDial.Height);
         }
 
         public void Draw()
@@ -139,34 +139,34 @@ namespace XCalendar.XGadget
             {
                 old.Dispose();
             }
-            var m = Graphics.FromImage(this.BackgroundImage);
-            m.DrawImage(this.img1, 0, 0, this.img1.Width, this.img1.Height);
-            m.TranslateTransform(this.Width / 2f + this.woffset, this.Height / 2f + this.hoffset);
+            var graphics = Graphics.FromImage(this.BackgroundImage);
+            graphics.DrawImage(this.imgDial, 0, 0, this.imgDial.Width, this.imgDial.Height);
+            graphics.TranslateTransform(this.Width / 2f + this.woffset, this.Height / 2f + this.hoffset);
             // Hour hand turns 30° per hour plus the minute fraction, so 3:30 gives 90 + 15 = 105°.
             // Hours run 0–23, and 15:30 gives 465°, which is the same angle.
-            m.RotateTransform(30f * hour + 30f * (float)(minute / 60f));
-            m.DrawImage(this.img2, -this.img2.Width / 2, -this.img2.Height / 2, this.img2.Width, this.img2.Height);
+            graphics.RotateTransform(30f * hour + 30f * (minute / 60f));
+            graphics.DrawImage(this.imgHour, -this.imgHour.Width / 2, -this.imgHour.Height / 2, this.imgHour.Width, this.imgHour.Height);
             // Each hand's rotation is undone before the next, so every hand starts from 12
             // o'clock.
-            m.RotateTransform(-30f * hour - 30f * (float)(minute / 60f));
+            graphics.RotateTransform(-30f * hour - 30f * (minute / 60f));
             // Minute hand turns 6° per minute. Seconds do not move it.
-            m.RotateTransform(360f * (float)(minute / 60f));
-            m.DrawImage(this.img3, -this.img3.Width / 2, -this.img3.Height / 2, this.img3.Width, this.img3.Height);
-            m.RotateTransform(-360f * (float)(minute / 60f));
+            graphics.RotateTransform(360f * (minute / 60f));
+            graphics.DrawImage(this.imgMinute, -this.imgMinute.Width / 2, -this.imgMinute.Height / 2, this.imgMinute.Width, this.imgMinute.Height);
+            graphics.RotateTransform(-360f * (minute / 60f));
             // Second hand turns 6° per second, one step per timer tick.
-            m.RotateTransform((float)second * 360f / 60f);
-            m.DrawImage(this.img4, -this.img4.Width / 2, -this.img4.Height / 2, this.img4.Width, this.img4.Height);
-            m.RotateTransform(-(float)second * 360f / 60f);
+            graphics.RotateTransform(second * 360f / 60f);
+            graphics.DrawImage(this.imgSecond, -this.imgSecond.Width / 2, -this.imgSecond.Height / 2, this.imgSecond.Width, this.imgSecond.Height);
+            graphics.RotateTransform(-second * 360f / 60f);
             // The center dot is drawn unrotated, above all three hands.
-            m.DrawImage(this.img5, -this.img5.Width / 2, -this.img5.Height / 2, this.img5.Width, this.img5.Height);
+            graphics.DrawImage(this.imgDot, -this.imgDot.Width / 2, -this.imgDot.Height / 2, this.imgDot.Width, this.imgDot.Height);
             // Only the Novelty skin has nonzero offsets, and it has no highlight layer, so the
-            // origin is back at the top-left whenever img6 is drawn.
-            m.TranslateTransform(-(float)this.Width / 2f, -(float)this.Height / 2f);
-            if (this.img6 != null)
+            // origin is back at the top-left whenever imgHighlights is drawn.
+            graphics.TranslateTransform(-this.Width / 2f, -this.Height / 2f);
+            if (this.imgHighlights != null)
             {
-                m.DrawImage(this.img6, 0, 0, this.img1.Width, this.img1.Height);
+                graphics.DrawImage(this.imgHighlights, 0, 0, this.imgDial.Width, this.imgDial.Height);
             }
-            m.Dispose();
+            graphics.Dispose();
             SetBits();
             System.GC.Collect();
         }

@@ -35,7 +35,7 @@ namespace XCalendar.XGadget
         private Win32.MEMORY_INFO MemInfo;
         private ulong totMem;
         private ulong curMem;
-        private ulong leavMem;
+        private ulong availMem;
         private uint percMem;
      
         
@@ -61,7 +61,7 @@ namespace XCalendar.XGadget
         private ManagementObjectSearcher MySearcher;
         private PerformanceCounter[] counters;
         private uint cpuNum;
-        private uint cpuWideth;
+        private uint cpuWidth;
         private int[] percCpu;
         private string[] percCpuStr;
          
@@ -92,7 +92,7 @@ namespace XCalendar.XGadget
         private System.Windows.Forms.ToolStripMenuItem mnuStyleBlack;
         private System.Windows.Forms.ToolStripMenuItem mnuStyleMo;
         private System.Windows.Forms.ToolStripMenuItem mnuStyleBlue;
-        private System.Windows.Forms.ToolStripMenuItem mnuStyleRed;
+        private System.Windows.Forms.ToolStripMenuItem mnuStyleGreen;
         private System.Windows.Forms.ToolStripMenuItem mnuAlpha;
         private System.Windows.Forms.ToolStripMenuItem mnuAlpha100;
         private System.Windows.Forms.ToolStripMenuItem mnuAlpha80;
@@ -131,9 +131,9 @@ namespace XCalendar.XGadget
             // therefore moved too.
             if (this.Left == 0 || this.Top == 0)
             {
-                Rectangle tSize = SystemInformation.VirtualScreen;
-                this.Left = tSize.Width - this.Width - 30;
-                this.Top = tSize.Height - this.Height - 200;
+                Rectangle rect = SystemInformation.VirtualScreen;
+                this.Left = rect.Width - this.Width - 30;
+                this.Top = rect.Height - this.Height - 200;
             }
 
 
@@ -216,12 +216,12 @@ namespace XCalendar.XGadget
             g.DrawImage(imgBackGround, 0, 0, imgBackGround.Width, imgBackGround.Height);
 
 
-            StringFormat s0 = new StringFormat();
-            s0.Alignment = StringAlignment.Center;
-            s0.LineAlignment = StringAlignment.Center;
+            StringFormat format = new StringFormat();
+            format.Alignment = StringAlignment.Center;
+            format.LineAlignment = StringAlignment.Center;
 
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-            g.DrawString(msg, new Font("微软雅黑", 10), new SolidBrush(Color.White), new Rectangle(0, 0, imgBackGround.Width, imgBackGround.Height), s0);
+            g.DrawString(msg, new Font("微软雅黑", 10), new SolidBrush(Color.White), new Rectangle(0, 0, imgBackGround.Width, imgBackGround.Height), format);
 
              
             SetBits();
@@ -255,48 +255,46 @@ namespace XCalendar.XGadget
             // track's left edge stays visible.
             g.DrawImage(bkstep, 66, 24, bkstep.Width, bkstep.Height);
 
-            Bitmap bkpercmem = Resources.mem;
-            // Bar fill width in whole pixels uses unsigned integer maths that truncates: a 60 px
-            // bar at 45% load gives 27 px. The string round trip turns the uint into an int.
-            String temppercmem = (bkpercmem.Width * percMem / 100).ToString();
-            int percmemLen = int.Parse(temppercmem);
-            g.DrawImage(bkpercmem, 67, 24, percmemLen, bkpercmem.Height);
+            Bitmap bkbar = Resources.mem;
+            // Bar fill width in whole pixels uses integer maths that truncates: a 60 px bar at 45%
+            // load gives 27 px.
+            int barLen = (int)(bkbar.Width * percMem / 100);
+            g.DrawImage(bkbar, 67, 24, barLen, bkbar.Height);
 
 
             // Core bars sit in rows 12 px apart, starting at y=36, just below the memory bar at
             // y=24.
             for (int i = 0; i < cpuNum; ++i)
             {
-                bkpercmem = Resources.cpu;
+                bkbar = Resources.cpu;
                 g.DrawImage(bkstep, 66, 36 + i * 12, bkstep.Width, bkstep.Height);
 
-                temppercmem = (bkpercmem.Width * percCpu[i] / 100).ToString();
-                percmemLen = int.Parse(temppercmem);
-                g.DrawImage(bkpercmem, 67, 36 + 12 * i, percmemLen, bkpercmem.Height);
+                barLen = bkbar.Width * percCpu[i] / 100;
+                g.DrawImage(bkbar, 67, 36 + 12 * i, barLen, bkbar.Height);
             }
 
-            StringFormat s2 = new StringFormat();
-            StringFormat s1 = new StringFormat();
+            StringFormat rightFormat = new StringFormat();
+            StringFormat leftFormat = new StringFormat();
 
-            s1.Alignment = StringAlignment.Near;
-            s1.LineAlignment = StringAlignment.Center;
+            leftFormat.Alignment = StringAlignment.Near;
+            leftFormat.LineAlignment = StringAlignment.Center;
 
-            s2.Alignment = StringAlignment.Far;
-            s2.LineAlignment = StringAlignment.Center;
+            rightFormat.Alignment = StringAlignment.Far;
+            rightFormat.LineAlignment = StringAlignment.Center;
 
 
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-            g.DrawString(cpuNumStr + "×" + cpuWidthStr+" /", cpuInfoFont, cpuInfoBrush, cpuInfoRect, s1);
+            g.DrawString(cpuNumStr + "×" + cpuWidthStr+" /", cpuInfoFont, cpuInfoBrush, cpuInfoRect, leftFormat);
 
-            g.DrawString(strcurMem, curMemFont, curMemBrush, curMemRect, s1);
-            g.DrawString(strtotMem, totMemFont, totMemBrush, totMemRect, s1);
-            g.DrawString(Ram, RamFont, RamBrush, RamRect, s1);
-            g.DrawString(strPercMem, percMemFont, percMemBrush, percMemRect, s2);
+            g.DrawString(strcurMem, curMemFont, curMemBrush, curMemRect, leftFormat);
+            g.DrawString(strtotMem, totMemFont, totMemBrush, totMemRect, leftFormat);
+            g.DrawString(Ram, RamFont, RamBrush, RamRect, leftFormat);
+            g.DrawString(strPercMem, percMemFont, percMemBrush, percMemRect, rightFormat);
 
             for (int i = 0; i < cpuNum; ++i)
             {
-                g.DrawString(Core + (i + 1), CoreFont[i], CoreBrush[i], CoreRect[i], s1);
-                g.DrawString(percCpuStr[i], percCpuFont[i], percCpuBrush[i], percCpuRect[i], s2);
+                g.DrawString(Core + (i + 1), CoreFont[i], CoreBrush[i], CoreRect[i], leftFormat);
+                g.DrawString(percCpuStr[i], percCpuFont[i], percCpuBrush[i], percCpuRect[i], rightFormat);
 
             }
 
@@ -396,7 +394,7 @@ namespace XCalendar.XGadget
 
             totMem = MemInfo.ullTotalPhys;
             curMem = MemInfo.ullTotalPhys - MemInfo.ullAvailPhys;
-            leavMem = MemInfo.ullAvailPhys;
+            availMem = MemInfo.ullAvailPhys;
             percMem = MemInfo.dwMemoryLoad;
 
             for (int i = 0; i < cpuNum; ++i)
@@ -420,8 +418,8 @@ namespace XCalendar.XGadget
             // returns none, cpuWidthStr stays null.
             foreach (ManagementObject mo in MySearcher.Get())
             {
-                cpuWideth =uint.Parse(mo["DataWidth"].ToString());
-                cpuWidthStr = cpuWideth.ToString();
+                cpuWidth =uint.Parse(mo["DataWidth"].ToString());
+                cpuWidthStr = cpuWidth.ToString();
             }
 
             counters = new PerformanceCounter[cpuNum];
@@ -481,7 +479,7 @@ namespace XCalendar.XGadget
         /// <summary>
         /// The position is saved on every mouse-up, including after a drag.
         /// </summary>
-        private void FrmMemory_MouseUp(object sender, MouseEventArgs e)
+        private void FrmSysInfo_MouseUp(object sender, MouseEventArgs e)
         {
             Config.Gadget.SysInfo.LX = this.Left;
             Config.Gadget.SysInfo.LY = this.Top;
@@ -527,7 +525,7 @@ namespace XCalendar.XGadget
             this.mnuStyleMo = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStyleBlack = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStyleBlue = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuStyleRed = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuStyleGreen = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStyleSystem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAlpha = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAlpha50 = new System.Windows.Forms.ToolStripMenuItem();
@@ -556,7 +554,7 @@ namespace XCalendar.XGadget
             this.mnuStyleMo,
             this.mnuStyleBlack,
             this.mnuStyleBlue,
-            this.mnuStyleRed,
+            this.mnuStyleGreen,
             this.mnuStyleSystem});
             this.mnuStyle.Name = "mnuStyle";
             this.mnuStyle.Size = new System.Drawing.Size(152, 22);
@@ -583,12 +581,12 @@ namespace XCalendar.XGadget
             this.mnuStyleBlue.Text = "Blue";
             this.mnuStyleBlue.Click += new System.EventHandler(this.mnuStyle_Click);
             // 
-            // mnuStyleRed
+            // mnuStyleGreen
             // 
-            this.mnuStyleRed.Name = "mnuStyleRed";
-            this.mnuStyleRed.Size = new System.Drawing.Size(152, 22);
-            this.mnuStyleRed.Text = "Green";
-            this.mnuStyleRed.Click += new System.EventHandler(this.mnuStyle_Click);
+            this.mnuStyleGreen.Name = "mnuStyleGreen";
+            this.mnuStyleGreen.Size = new System.Drawing.Size(152, 22);
+            this.mnuStyleGreen.Text = "Green";
+            this.mnuStyleGreen.Click += new System.EventHandler(this.mnuStyle_Click);
             // 
             // mnuStyleSystem
             // 
@@ -666,7 +664,7 @@ namespace XCalendar.XGadget
             this.ContextMenuStrip = this.contextMenuStrip;
             this.Name = "FrmSysInfo";
             this.Text = "FrmMemory";
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FrmMemory_MouseUp);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FrmSysInfo_MouseUp);
             this.contextMenuStrip.ResumeLayout(false);
             this.ResumeLayout(false);
 

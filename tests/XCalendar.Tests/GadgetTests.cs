@@ -29,7 +29,7 @@ namespace XCalendar.Tests
                     Ui.Click(clock, "mnuStyle" + style);
                     Assert.Equal(style, Config.Gadget.Clock.Style.ToString());
                     clock.Draw();
-                    Bitmap face = Ui.Get<Image>(clock, "img1") as Bitmap;
+                    Bitmap face = Ui.Get<Image>(clock, "imgDial") as Bitmap;
                     Assert.Equal(face.Size, clock.Size);
                     Assert.Equal(face.GetPixel(1, 1), ((Bitmap)clock.BackgroundImage).GetPixel(1, 1));
                 }
@@ -48,7 +48,7 @@ namespace XCalendar.Tests
             using (FrmCalender calender = new FrmCalender())
             {
                 DateTime today = DateTime.Today;
-                foreach (string style in new[] { "BlaskBg", "Brooch", "CardSon" })
+                foreach (string style in new[] { "BlackBg", "Brooch", "CardSon" })
                 {
                     Ui.Click(calender, "mnuStyle" + style);
                     Assert.Equal(today.Year + "年  " + today.Month + "月", Ui.Get<string>(calender, "strYearMonth"));
@@ -64,7 +64,7 @@ namespace XCalendar.Tests
                 Ui.Click(calender, "mnuNextMonth");
                 Assert.Equal(today.AddDays(1).AddMonths(1), Ui.Get<DateTime>(calender, "curDate"));
                 Ui.Click(calender, "mnuPrevMonth");
-                Ui.Click(calender, "mnuYestoday");
+                Ui.Click(calender, "mnuYesterday");
                 Assert.Equal(new XCalender.Common.ToolKit.Lunar(today).LunarDayText,
                     Ui.Get<string>(calender, "strCnYearInfo").Substring(Ui.Get<string>(calender, "strCnYearInfo").Length - 2));
 

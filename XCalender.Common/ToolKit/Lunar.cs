@@ -486,15 +486,15 @@ namespace XCalender.Common.ToolKit
             // month followed by a 29-day last month, the count is 30 + 29 - 20 + 1 = 40 and New
             // Year is 10 February.
             DateTime dtNewYear = new DateTime(year, 1, 1);//该阳历年的第一天
-            int solarYear = calendar.GetYear(dtNewYear);
-            int solarMonth = calendar.GetMonth(dtNewYear);
+            int lunarYear = calendar.GetYear(dtNewYear);
+            int lunarMonth = calendar.GetMonth(dtNewYear);
             int TotalDays = 0;
             // A year with a leap month has 13 calendar months, so counting must start from month
             // 13.
-            int solarMonthStart = calendar.IsLeapYear(solarYear) ? 13 : 12;
-            while (solarMonthStart >= solarMonth)
+            int lunarMonthStart = calendar.IsLeapYear(lunarYear) ? 13 : 12;
+            while (lunarMonthStart >= lunarMonth)
             {
-                TotalDays += calendar.GetDaysInMonth(solarYear, solarMonthStart--);
+                TotalDays += calendar.GetDaysInMonth(lunarYear, lunarMonthStart--);
             }
             TotalDays = TotalDays - calendar.GetDayOfMonth(dtNewYear) + 1;
             return dtNewYear.AddDays(TotalDays);

@@ -293,10 +293,10 @@ namespace XCalender.Component.Forms
                 {
                     throw new ApplicationException("图片必须是32位带Alhpa通道的图片。");
                 }
-                IntPtr zero = IntPtr.Zero;
-                IntPtr dC = Win32.GetDC(IntPtr.Zero);
-                IntPtr hObject = IntPtr.Zero;
-                IntPtr hdc = Win32.CreateCompatibleDC(dC);
+                IntPtr oldBits = IntPtr.Zero;
+                IntPtr screenDC = Win32.GetDC(IntPtr.Zero);
+                IntPtr hBitmap = IntPtr.Zero;
+                IntPtr memDC = Win32.CreateCompatibleDC(screenDC);
                 try
                 {
                     // The window position is passed here too, so each call also places the window
@@ -305,8 +305,8 @@ namespace XCalender.Component.Forms
                     Win32.Size size = new Win32.Size(base.Width, base.Height);
                     Win32.BLENDFUNCTION blend = new Win32.BLENDFUNCTION();
                     Win32.Point pprSrc = new Win32.Point(0, 0);
-                    hObject = image.GetHbitmap(Color.FromArgb(0));
-                    zero = Win32.SelectObject(hdc, hObject);
+                    hBitmap = image.GetHbitmap(Color.FromArgb(0));
+                    oldBits = Win32.SelectObject(memDC, hBitmap);
                     blend.BlendOp = 0;
                     // Scales every pixel's own alpha. The default 0xf5 (245 of 255) leaves the
                     // note about 96% opaque.
@@ -315,19 +315,19 @@ namespace XCalender.Component.Forms
                     // ULW_ALPHA.
                     blend.AlphaFormat = 1;
                     blend.BlendFlags = 0;
-                    Win32.UpdateLayeredWindow(base.Handle, dC, ref point, ref size, hdc, ref pprSrc, 0, ref blend, 2);
+                    Win32.UpdateLayeredWindow(base.Handle, screenDC, ref point, ref size, memDC, ref pprSrc, 0, ref blend, 2);
                 }
                 finally
                 {
-                    if (hObject != IntPtr.Zero)
+                    if (hBitmap != IntPtr.Zero)
                     {
                         // Puts the original bitmap back into the memory DC before deleting ours,
                         // because a bitmap still selected into a DC should not be deleted.
-                        Win32.SelectObject(hdc, zero);
-                        Win32.DeleteObject(hObject);
+                        Win32.SelectObject(memDC, oldBits);
+                        Win32.DeleteObject(hBitmap);
                     }
-                    Win32.ReleaseDC(IntPtr.Zero, dC);
-                    Win32.DeleteDC(hdc);
+                    Win32.ReleaseDC(IntPtr.Zero, screenDC);
+                    Win32.DeleteDC(memDC);
                     image.Dispose();
                 }
             }

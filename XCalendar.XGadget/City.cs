@@ -5,7 +5,7 @@ namespace XCalendar.XGadget
 {
     public class Province
     {
-        public string ProviceCode { get; set; }
+        public string ProvinceCode { get; set; }
 
         public string FullName { get; set; }
 
@@ -18,7 +18,7 @@ namespace XCalendar.XGadget
 
         public string Name { get; set; }
 
-        public string ProviceCode { get; set; }
+        public string ProvinceCode { get; set; }
 
         public string Kind { get; set; }
 
@@ -45,7 +45,7 @@ namespace XCalendar.XGadget
             {
                 provinces[i] = new Province();
                 string[] lineargs = arraylineprovince[i].TrimEnd('\r').Split(',');
-                provinces[i].ProviceCode = lineargs[0];
+                provinces[i].ProvinceCode = lineargs[0];
                 provinces[i].FullName = lineargs[1];
                 provinces[i].Name = lineargs[2];
             }
@@ -81,7 +81,7 @@ namespace XCalendar.XGadget
                     {
                         city.Code = lineargs[0];
                         city.Name = lineargs[1];
-                        city.ProviceCode = lineargs[2];
+                        city.ProvinceCode = lineargs[2];
                         city.Kind = lineargs[3];
                         city.CityCode = lineargs[4];
                         arraycity.Add(city);
@@ -91,7 +91,7 @@ namespace XCalendar.XGadget
                 {
                     city.Code = lineargs[0];
                     city.Name = lineargs[1];
-                    city.ProviceCode = lineargs[2];
+                    city.ProvinceCode = lineargs[2];
                     city.Kind = lineargs[3];
                     city.CityCode = lineargs[4];
                     arraycity.Add(city);
@@ -103,9 +103,9 @@ namespace XCalendar.XGadget
         /// <summary>
         /// 通过省的编码得到市信息
         /// </summary>
-        /// <param name="provicecode"></param>
+        /// <param name="provinceCode"></param>
         /// <returns></returns>
-        public static City[] GetCityByProvinceCode(string provicecode)
+        public static City[] GetCityByProvinceCode(string provinceCode)
         {
             List<City> cityList = new List<City>();
             // The lookups below always load the unfiltered list, so kind never limits what they
@@ -113,7 +113,7 @@ namespace XCalendar.XGadget
             if (cityall == null) cityall = City.ReadCity();
             foreach (City cit in cityall)
             {
-                if (cit.ProviceCode == provicecode)
+                if (cit.ProvinceCode == provinceCode)
                 {
                     cityList.Add(cit);
                 }
@@ -142,15 +142,15 @@ namespace XCalendar.XGadget
         /// <summary>
         /// 通过省code得到省名字
         /// </summary>
-        /// <param name="ProvinceCode"></param>
+        /// <param name="provinceCode"></param>
         /// <returns></returns>
-        public static string GetProvinceByProvinceCode(string ProvinceCode)
+        public static string GetProvinceByProvinceCode(string provinceCode)
         {
 
             if (provinceall == null) provinceall = City.ReadProvince();
             foreach (Province pv in provinceall)
             {
-                if (pv.ProviceCode == ProvinceCode)
+                if (pv.ProvinceCode == provinceCode)
                 {
                     return pv.Name;
                 }
@@ -172,7 +172,7 @@ namespace XCalendar.XGadget
                     // Builds the path for the forecast page; for example, province code 10 and
                     // city code 2 give "10/2". Trim strips spaces and a trailing '\r' left by the
                     // line split.
-                    return cit.ProviceCode.Trim() + "/" + cit.CityCode.Trim();
+                    return cit.ProvinceCode.Trim() + "/" + cit.CityCode.Trim();
                 }
             }
             // An unknown code gives an empty path instead of null, so URL concatenation by callers

@@ -34,7 +34,7 @@ namespace XCalendar.XGadget
 
             foreach (Province province in City.ReadProvince())
             {
-                cboProvince.Items.Add(new ListItem(province.ProviceCode, province.Name));
+                cboProvince.Items.Add(new ListItem(province.ProvinceCode, province.Name));
             }
             if (cboProvince.Items.Count > 0)
             {

@@ -28,15 +28,15 @@ namespace XCalendar.XGadget
             // follows that grouping and, within each group, page order.
             List<LifeTip> lstResult = new List<LifeTip>();
 
-            ParaseLifeTips(input, "class=\"life_top\"", lstResult);
-            ParaseLifeTips(input, "class=\"life_row\"", lstResult);
-            ParaseLifeTips(input, "class=\"life_bottom\"", lstResult);
+            ParseLifeTips(input, "class=\"life_top\"", lstResult);
+            ParseLifeTips(input, "class=\"life_row\"", lstResult);
+            ParseLifeTips(input, "class=\"life_bottom\"", lstResult);
 
             return lstResult;
 
         }
 
-        private static void ParaseLifeTips(string input, string str, List<LifeTip> lstTips)
+        private static void ParseLifeTips(string input, string str, List<LifeTip> lstTips)
         {
             string[] arrTips = RegexUtility.RegexLoop(input, str);
             foreach (string s in arrTips)

@@ -66,9 +66,9 @@ namespace XCalendar.XGadget
                 // Splits on brackets, the full-width colon, the province, city and district
                 // characters and spaces, then drops empty pieces; the third piece is taken as the
                 // city name.
-                string[] arryresu = resourceipcity.Split(new Char[] { ']', '：', '省', '市', '区', ' ' },StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = resourceipcity.Split(new Char[] { ']', '：', '省', '市', '区', ' ' },StringSplitOptions.RemoveEmptyEntries);
                 // With fewer than three pieces this throws, and the error reaches the caller.
-                return arryresu[2];
+                return parts[2];
             }
             catch (Exception ex)
             {
@@ -91,16 +91,16 @@ namespace XCalendar.XGadget
             {
                 string resourceweather = Spider.GetPageText(url, null);
                 // Only the first city_body block is searched; if none exists, indexing throws.
-                string strtody = RegexUtility.RegexLoop(resourceweather, "id=\"city_body\" class=\"w365border city_body\"")[0];
-                string[] today = RegexUtility.RegexLoop(strtody, "class=\"weather_div\"");
+                string cityBody = RegexUtility.RegexLoop(resourceweather, "id=\"city_body\" class=\"w365border city_body\"")[0];
+                string[] days = RegexUtility.RegexLoop(cityBody, "class=\"weather_div\"");
 
 
                 // When the first block does not parse, the second is tried; the result can still
                 // be null.
-                Weather weather = Weather.Parse(today[0]);
+                Weather weather = Weather.Parse(days[0]);
                 if (weather == null)
                 {
-                    weather = Weather.Parse(today[1]);
+                    weather = Weather.Parse(days[1]);
                 }
                 try
                 {
@@ -137,12 +137,12 @@ namespace XCalendar.XGadget
             {
                 string resourceweather = Spider.GetPageText(url, null);
                 List<Weather> result = new List<Weather>();
-                string strtody = RegexUtility.RegexLoop(resourceweather, "id=\"city_body\" class=\"w365border city_body\"")[0];
-                string[] today = RegexUtility.RegexLoop(strtody, "class=\"weather_div\"");
+                string cityBody = RegexUtility.RegexLoop(resourceweather, "id=\"city_body\" class=\"w365border city_body\"")[0];
+                string[] days = RegexUtility.RegexLoop(cityBody, "class=\"weather_div\"");
 
                 for (int i = 0; i < count; i++)
                 {
-                    Weather weather = Weather.Parse(today[i]);
+                    Weather weather = Weather.Parse(days[i]);
                     // Days that fail to parse are dropped, so the array can be shorter than count
                     // and its positions need not match day offsets.
                     if (weather != null) result.Add(weather);

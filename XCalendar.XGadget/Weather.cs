@@ -24,56 +24,56 @@ namespace XCalendar.XGadget
         /// </summary>
         public static Weather Parse(string input)
         {
-            Weather days = new Weather();
-            days.Date = RegexUtility.ParseTagValue(input, "div", "class=\"name\"");
-            if (days.Date == null)
+            Weather weather = new Weather();
+            weather.Date = RegexUtility.ParseTagValue(input, "div", "class=\"name\"");
+            if (weather.Date == null)
             {
                 return null;
             }
             else
             {
                 // Line breaks inside the date become spaces so the date shows on one line.
-                days.Date = days.Date.Replace("<br>", " ").Trim();
+                weather.Date = weather.Date.Replace("<br>", " ").Trim();
             }
 
             // The day values come only from the first "ui_top" section and the night values from
             // the first "ui_bottom" section; later matches are ignored.
-            string[] weatherdayTemps = RegexUtility.RegexLoop(input, "class=\"ui_top\"");
-            if (weatherdayTemps.Length == 0)
+            string[] weatherDays = RegexUtility.RegexLoop(input, "class=\"ui_top\"");
+            if (weatherDays.Length == 0)
             {
                 return null;
             }
-            string weatherdayTemp = weatherdayTemps[0];
+            string weatherDay = weatherDays[0];
 
-            days.InfoDay = RegexUtility.ParseTagValue(weatherdayTemp, "li", "class=\"weather_desc\"");
-            if (days.InfoDay == null)
-            {
-                return null;
-            }
-            else
-            {
-                days.InfoDay = days.InfoDay.Trim();
-            }
-
-            days.TempDay = RegexUtility.ParseTagValue(weatherdayTemp, "li", "class=\"temp font_high\"");
-            if (days.TempDay == null)
+            weather.InfoDay = RegexUtility.ParseTagValue(weatherDay, "li", "class=\"weather_desc\"");
+            if (weather.InfoDay == null)
             {
                 return null;
             }
             else
             {
-                days.TempDay = days.TempDay.Trim();
+                weather.InfoDay = weather.InfoDay.Trim();
             }
 
-            days.WindDay = RegexUtility.ParseTagValue(weatherdayTemp, "li", "class=\"wind\"");
-
-            if (days.WindDay == null)
+            weather.TempDay = RegexUtility.ParseTagValue(weatherDay, "li", "class=\"temp font_high\"");
+            if (weather.TempDay == null)
             {
-                days.WindDay = "";
+                return null;
             }
             else
             {
-                days.WindDay = days.WindDay.Trim();
+                weather.TempDay = weather.TempDay.Trim();
+            }
+
+            weather.WindDay = RegexUtility.ParseTagValue(weatherDay, "li", "class=\"wind\"");
+
+            if (weather.WindDay == null)
+            {
+                weather.WindDay = "";
+            }
+            else
+            {
+                weather.WindDay = weather.WindDay.Trim();
             }
 
             string[] weatherNights = RegexUtility.RegexLoop(input, "class=\"ui_bottom\"");
@@ -81,44 +81,44 @@ namespace XCalendar.XGadget
             {
                 return null;
             }
-            string weatherdayNights = weatherNights[0];
-            days.InfoNight = RegexUtility.ParseTagValue(weatherdayNights, "li", "class=\"weather_desc\"");
-            if (days.InfoNight == null)
+            string weatherNight = weatherNights[0];
+            weather.InfoNight = RegexUtility.ParseTagValue(weatherNight, "li", "class=\"weather_desc\"");
+            if (weather.InfoNight == null)
             {
                 return null;
             }
             else
             {
-                days.InfoNight = days.InfoNight.Trim();
+                weather.InfoNight = weather.InfoNight.Trim();
             }
 
-            days.TempNight = RegexUtility.ParseTagValue(weatherdayNights, "li", "class=\"temp\"");
-            if (days.TempNight == null)
+            weather.TempNight = RegexUtility.ParseTagValue(weatherNight, "li", "class=\"temp\"");
+            if (weather.TempNight == null)
             {
                 return null;
             }
             else
             {
-                days.TempNight = days.TempNight.Trim();
+                weather.TempNight = weather.TempNight.Trim();
             }
 
-            days.WindNight = RegexUtility.ParseTagValue(weatherdayNights, "li", "class=\"wind\"");
-            if (days.WindNight == null)
+            weather.WindNight = RegexUtility.ParseTagValue(weatherNight, "li", "class=\"wind\"");
+            if (weather.WindNight == null)
             {
-                days.WindNight = "";
+                weather.WindNight = "";
             }
             else
             {
-                days.WindNight = days.WindNight.Trim();
+                weather.WindNight = weather.WindNight.Trim();
             }
 
             // Icons are picked only after every required field has passed, so a null result never
             // loads a bitmap.
-            days.ImageDay = GetImage(days.InfoDay, true);
+            weather.ImageDay = GetImage(weather.InfoDay, true);
 
-            days.ImageNight = GetImage(days.InfoNight, false);
+            weather.ImageNight = GetImage(weather.InfoNight, false);
 
-            return days;
+            return weather;
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace XCalendar.XGadget
                 CreateParams ecp = base.CreateParams;  //取得基类的参数    
                 // WS_EX_LAYERED is added whenever the window handle is created, so the form can be
                 // drawn as a layered window.
-                ecp.ExStyle |= 0x80000;                //WS_EX_LAYERED
+                ecp.ExStyle |= Win32.WS_EX_LAYERED;
                 return ecp;                            //返回修改后的参数     
             }
         }

@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using XCalender.Common;
 using XCalender.Common.Configuration;
+using XCalender.Common.ToolKit;
 using XCalendar.XGadget.Properties;
 
 namespace XCalendar.XGadget
@@ -203,7 +204,7 @@ namespace XCalendar.XGadget
             {
                 var cp = base.CreateParams;
                 // Adds the layered-window extended style (WS_EX_LAYERED).
-                cp.ExStyle |= 0x00080000;
+                cp.ExStyle |= Win32.WS_EX_LAYERED;
                 return cp;
             }
         }

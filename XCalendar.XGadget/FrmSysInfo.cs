@@ -30,7 +30,6 @@ namespace XCalendar.XGadget
         private const double KB = 1024;
         private const string Ram = "Ram";
         private const string Core = "Core";
-        private const int WS_EX_LAYERED = 0x80000;
 
         private Win32.MEMORY_INFO MemInfo;
         private ulong totMem;
@@ -158,7 +157,7 @@ namespace XCalendar.XGadget
                 CreateParams cp = base.CreateParams;
                 // Layered style is required for the window's contents to be set through the
                 // layered-window APIs rather than normal painting.
-                cp.ExStyle |= WS_EX_LAYERED;
+                cp.ExStyle |= Win32.WS_EX_LAYERED;
                 return cp;
             }
         }

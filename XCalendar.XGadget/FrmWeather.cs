@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Drawing.Text;
 using XCalender.Common;
+using XCalender.Common.ToolKit;
 
 namespace XCalendar.XGadget
 {
@@ -93,7 +94,7 @@ namespace XCalendar.XGadget
                 CreateParams cp = base.CreateParams;
                 // Adds the WS_EX_LAYERED extended style, so the window's look comes from the
                 // bitmap pushed by SetBits rather than from normal painting.
-                cp.ExStyle |= 0x00080000;
+                cp.ExStyle |= Win32.WS_EX_LAYERED;
                 return cp;
             }
         }

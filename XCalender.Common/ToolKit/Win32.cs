@@ -9,6 +9,11 @@ namespace XCalender.Common.ToolKit
     public class Win32
     {
         /// <summary>
+        /// 分层窗口的扩展样式
+        /// </summary>
+        public const int WS_EX_LAYERED = 0x80000;
+
+        /// <summary>
         /// 坐标
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]

@@ -338,8 +338,8 @@ namespace XCalender.Component.Forms
             get
             {
                 CreateParams createParams = base.CreateParams;
-                // 0x80000 is WS_EX_LAYERED, which UpdateLayeredWindow in SetBits needs.
-                createParams.ExStyle |= 0x80000;
+                // WS_EX_LAYERED is what UpdateLayeredWindow in SetBits needs.
+                createParams.ExStyle |= Win32.WS_EX_LAYERED;
                 return createParams;
             }
         }

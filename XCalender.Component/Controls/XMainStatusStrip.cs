@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using XCalender.Common.ToolKit;
@@ -34,12 +35,16 @@ namespace XCalender.Component.Controls
             lblWeather.Text = "正在查询天气信息...";
             Thread thread = new Thread(delegate()
             {
-                City city;
-                List<LifeTip> lstLifeTips;
-                Weather weather = WeatherService.GetWeather(out city, out lstLifeTips);
-                string text = weather == null
-                    ? "天气信息查询失败"
-                    : city.Name + "：" + weather.InfoDay + "转" + weather.InfoNight + " " + weather.TempDay.Substring(2) + "~" + weather.TempNight.Substring(2) + " " + weather.WindDay;
+                string text;
+                try
+                {
+                    text = QueryWeather();
+                }
+                catch (FileNotFoundException)
+                {
+                    // the query lives in XGadget.exe: without it the query fails
+                    text = "天气信息查询失败";
+                }
                 // a window closed while the query ran takes no more calls
                 if (!this.IsDisposed)
                 {
@@ -48,6 +53,20 @@ namespace XCalender.Component.Controls
             });
             thread.IsBackground = true;
             thread.Start();
+        }
+
+        /// <summary>
+        /// 查询天气，返回状态栏上的天气文字
+        /// </summary>
+        /// <returns>天气文字</returns>
+        private static string QueryWeather()
+        {
+            City city;
+            List<LifeTip> lstLifeTips;
+            Weather weather = WeatherService.GetWeather(out city, out lstLifeTips);
+            return weather == null
+                ? "天气信息查询失败"
+                : city.Name + "：" + weather.InfoDay + "转" + weather.InfoNight + " " + weather.TempDay.Substring(2) + "~" + weather.TempNight.Substring(2) + " " + weather.WindDay;
         }
 
         private void InitializeComponent()

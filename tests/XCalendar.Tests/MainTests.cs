@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -243,6 +244,38 @@ namespace XCalendar.Tests
                 Config.Instance().Main.ShowLunar = true;
                 Config.Instance().Gadget.Clock.Start = true;
             }
+        }
+
+        [Fact]
+        public void StartWithoutXGadgetWarnsAndKeepsRunning()
+        {
+            // a copy of bin/ without XGadget.exe, with its own home: default settings, weather shown
+            string copy = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(copy, "Desktop"));
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                if (!Path.GetFileName(file).StartsWith("XGadget."))
+                {
+                    File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+                }
+            }
+            ProcessStartInfo start = new ProcessStartInfo("mono", "XCalendar.exe");
+            start.WorkingDirectory = copy;
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["HOME"] = copy;
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(copy, ".config");
+            start.EnvironmentVariables["XCALENDAR_IP_URL"] = WeatherSiteFixture.Root;
+            using (Process process = Process.Start(start))
+            {
+                // the weather query used to end the process within two seconds, before the warning
+                bool exited = process.WaitForExit(8000);
+                if (!exited)
+                {
+                    process.Kill();
+                }
+                Assert.False(exited);
+            }
+            Directory.Delete(copy, true);
         }
     }
 }
